@@ -1,0 +1,8 @@
+using Microsoft.Maui.Controls;
+using PTANonCrown.ViewModel;
+
+namespace PTANonCrown;
+
+public partial class PlotPage : ContentPage
+{
+}
