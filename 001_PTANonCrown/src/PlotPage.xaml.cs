@@ -5,4 +5,9 @@ namespace PTANonCrown;
 
 public partial class PlotPage : ContentPage
 {
+    public PlotPage(MainViewModel mainViewModel)
+    {
+        InitializeComponent();
+        BindingContext = mainViewModel;
+    }
 }
